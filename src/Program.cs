@@ -166,9 +166,9 @@ namespace BitMap.NF
                     // the glow shape does not move with x1 and y1.
                     L = Math.Abs(Math.Log10(Math.Sqrt(Math.Pow((x + Geo_D), 2) + Math.Pow(y, 2)) + x + Geo_D)/Math.Log10(Math.Sqrt(Math.Pow((x + Geo_D), 2) + Math.Pow(y, 2)) + x - Geo_D));
                     Geo.ColorAdd(img, x, y,
-                        Convert.ToInt16(k * L * R),
-                        Convert.ToInt16(k * L * G),
-                        Convert.ToInt16(k * L * B));
+                        Convert.ToInt32(k * L * R),
+                        Convert.ToInt32(k * L * G),
+                        Convert.ToInt32(k * L * B));
                 }
             }
         }
