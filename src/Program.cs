@@ -9,7 +9,7 @@ namespace BitMap.NF
     {
         private static void Main(string[] args)
         {
-            int loop = 1;
+            int loop = 0;
             int x, y, r;
             int light; //亮度系数
             int count = 1; //计数器
@@ -19,7 +19,7 @@ namespace BitMap.NF
             Round[] rounds = new Round[10];
 
             Console.WriteLine("1.手动设定\n2.随机生成一个圆");
-            // Any answer other than 1 or 2 leaves loop at 1 with rounds[0] null.
+            // Any answer other than 1 or 2 leaves loop at 0, so only the line is drawn.
             short select = Convert.ToInt16(Console.ReadLine());
             if (select == 2)
             {
@@ -37,9 +37,9 @@ namespace BitMap.NF
             if (select == 1)
             {
                 Console.WriteLine("圆的总数（1~10）");
-                // A count above 10 throws once count reaches 11, and a count of 0 or less still
-                // reads one circle because the break is checked after storing.
-                loop = Convert.ToInt16(Console.ReadLine());
+                // The count is kept between 1 and 10: the array has ten slots, and one circle is
+                // always read because the break is checked after storing.
+                loop = Math.Max(1, Math.Min(10, (int)Convert.ToInt16(Console.ReadLine())));
                 while (true)
                 {
                     Console.WriteLine("第" + count + "个圆心x坐标：（0~1023）");
@@ -78,14 +78,21 @@ namespace BitMap.NF
             // the saves.
             stopWatch.Start();
 
-            // Only the first loop entries of rounds were filled, so loop must stay between 1 and
-            // 10 or the array lookup fails.
+            // Only the first loop entries of rounds were filled, and loop stays between 0 and 10.
             for (int i = 0; i < loop; i++)
                 rounds[i].Add(img);
             Line line = new Line(256, 256, 256, 900, 255, 255, 255, 2);
             line.Add(img);
 
-            img.Save(@"C:\Users\demo-user\Desktop\lux.bmp");
+            //桌面不存在时仍保存到工作目录
+            try
+            {
+                img.Save(@"C:\Users\demo-user\Desktop\lux.bmp");
+            }
+            catch (Exception e)
+            {
+                Console.WriteLine("无法保存到桌面：" + e.Message);
+            }
             img.Save("lux.bmp");
 
             stopWatch.Stop();
@@ -133,9 +140,9 @@ namespace BitMap.NF
                     // value can pass 255 near the centre (k = 4, R = 200 gives 800); Geo.ColorAdd
                     // receives the value unclamped.
                     Geo.ColorAdd(img, x, y,
-                        Convert.ToInt16(k * L * R),
-                        Convert.ToInt16(k * L * G),
-                        Convert.ToInt16(k * L * B));
+                        Convert.ToInt32(k * L * R),
+                        Convert.ToInt32(k * L * G),
+                        Convert.ToInt32(k * L * B));
                 }
             }
         }

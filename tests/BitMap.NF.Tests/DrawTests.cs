@@ -33,6 +33,9 @@ namespace BitMap.NF.Tests
             Color far = img.GetPixel(400, 0);
             Assert.Equal(new[] { 255, 200, 80 }, new int[] { inside.R, inside.G, inside.B });
             Assert.Equal(new[] { 100, 50, 20 }, new int[] { far.R, far.G, far.B });
+            //亮度系数大时不溢出
+            new Round(0, 0, 100, 0, 0, 255, 200).Add(img);
+            Assert.Equal(255, img.GetPixel(400, 0).B);
         }
     }
 }
