@@ -127,14 +127,14 @@ namespace BitMap.NF
             {
                 for (int y = 0; y < 1024; y++)
                 {
-                    double Geo_D = Geo.D(x, y, this.x, this.y);
+                    double distance = Geo.D(x, y, this.x, this.y);
                     double L;
                     // Inside the radius the light is full; outside it falls off as r over
                     // distance, e.g. r = 100 at distance 400 gives L = 0.25.
-                    if (Geo_D < this.r)
+                    if (distance < this.r)
                         L = 1;
                     else
-                        L = 1.0 * this.r / Geo_D;
+                        L = 1.0 * this.r / distance;
                     // Each channel is k times L times the source colour, so with k above 1 the
                     // value can pass 255 near the centre (k = 4, R = 200 gives 800); Geo.ColorAdd
                     // receives the value unclamped.
@@ -165,12 +165,12 @@ namespace BitMap.NF
             {
                 for (int y = 0; y < 1024; y++)
                 {
-                    double Geo_D = Geo.D(x1, y1, x2, y2);
+                    double length = Geo.D(x1, y1, x2, y2);
                     double L;
                     // The line's brightness uses the fixed segment length only, taken from the
                     // pixel's own x and y rather than its position relative to the endpoints, so
                     // the glow shape does not move with x1 and y1.
-                    L = Math.Abs(Math.Log10(Math.Sqrt(Math.Pow((x + Geo_D), 2) + Math.Pow(y, 2)) + x + Geo_D)/Math.Log10(Math.Sqrt(Math.Pow((x + Geo_D), 2) + Math.Pow(y, 2)) + x - Geo_D));
+                    L = Math.Abs(Math.Log10(Math.Sqrt(Math.Pow((x + length), 2) + Math.Pow(y, 2)) + x + length)/Math.Log10(Math.Sqrt(Math.Pow((x + length), 2) + Math.Pow(y, 2)) + x - length));
                     Geo.ColorAdd(img, x, y,
                         Convert.ToInt32(k * L * R),
                         Convert.ToInt32(k * L * G),
