@@ -38,7 +38,7 @@ namespace BitMap.NF
                 Console.WriteLine("圆的总数（1~10）");
                 // The count is kept between 1 and 10: the array has ten slots, and one circle is
                 // always read because the break is checked after storing.
-                loop = Math.Max(1, Math.Min(10, (int)Convert.ToInt16(Console.ReadLine())));
+                loop = Math.Max(1, Math.Min(rounds.Length, Convert.ToInt16(Console.ReadLine())));
                 while (true)
                 {
                     Console.WriteLine("第" + count + "个圆心x坐标：（0~1023）");
